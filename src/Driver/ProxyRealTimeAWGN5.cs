@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 
 using Agilent.SS.Framework;
-using Agilent.SS.Framework.ObjectHelper;
 using Agilent.SS.Framework.DynamicProxy;
 
 namespace FadingApplication.Generated 

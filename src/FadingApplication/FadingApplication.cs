@@ -55,6 +55,7 @@ namespace Agilent.SS.Application.FadingApp
 
 
             SettingProvider.AddService(typeof(UpdateStep), new FadingUpdateStep());
+            SettingProvider.AddService(typeof(InstrumentUpdateStep), new FadingInstrumentUpdateStep());
             SettingProvider.AddService(typeof(PropertyGridFilter),
                                        new PropertyGridFilter(pi => pi.Category.ToUpper().Contains("CONFIGURATION") ||
                                                                     pi.Category.ToUpper().Contains("BASIC") ||
@@ -333,6 +334,7 @@ namespace Agilent.SS.Application.FadingApp
                         {
                             fadingPathSetting.VehicleSpeed = 0;
                             fadingPathSetting.DopplerFrequency = 0;
+                            SetValue(Hg2FadingSettings.Path.UeSpeed, fadingPathSetting.VehicleSpeed, emulatorIndex, faderIndex, pathIndex);
                             SetValue(Hg2FadingSettings.Path.DopplerFrequency, fadingPathSetting.DopplerFrequency, emulatorIndex, faderIndex, pathIndex);
                         }
                         break;

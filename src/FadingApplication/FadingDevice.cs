@@ -7,7 +7,6 @@ namespace Agilent.SS.Application.FadingApp {
     using Agilent.SignalSolution.Apps.Fading.Feature;
     using Agilent.SignalSolution.Platform.Common;
     using Agilent.SignalSolution.Platform.Hardware;
-    using Agilent.Cdf.Api;
     using Agilent.SignalSolution.Apps.Fading.Hardware;
     using Agilent.SS.Api;
     using Feldspar.Control;

@@ -4,12 +4,10 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using Agilent.SS.Framework;
 using System.Collections.ObjectModel;
-using PlatformCommon.Methods;
 using Agilent.SignalSolution.Apps.Fading.Common;
 using Agilent.SignalSolution.Apps.Fading.Feature;
 using Agilent.SS.Application;
 
-using PlatformHardware.Settings;
 using Agilent.SignalSolution.Platform.Common;
 
 

@@ -259,6 +259,33 @@ namespace Agilent.SS.Application.FadingApp
         }
     }
 
+    /// <summary>
+    /// Actual value: Hz
+    /// Display unit: Hz, kHz, MHz
+    /// </summary>
+    public class FadingRateConverter<T> : ClipDoubleConverter where T : IntegerProvider, new()
+    {
+        public FadingRateConverter()
+            : base()
+        {
+            this.Suffixes = new Suffix[]{
+                new Suffix("Hz", 1),
+                new Suffix("kHz", 1E3),
+                new Suffix("MHz", 1E6),
+            };
+
+            this.FixedPrecision = new T().Value;
+        }
+    }
+
+    public class FadingIntegerConverter : Int32Converter
+    {
+    }
+
+    public class FadingFileNameConverter : StringConverter
+    {
+    }
+
     #endregion
 
     // Define a class to hold all settings associated a single path in th fading app.
