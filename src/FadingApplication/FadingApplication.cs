@@ -334,8 +334,8 @@ namespace Agilent.SS.Application.FadingApp
                         {
                             fadingPathSetting.VehicleSpeed = 0;
                             fadingPathSetting.DopplerFrequency = 0;
-                            SetValue(Hg2FadingSettings.Path.UeSpeed, fadingPathSetting.VehicleSpeed, emulatorIndex, faderIndex, pathIndex);
                             SetValue(Hg2FadingSettings.Path.DopplerFrequency, fadingPathSetting.DopplerFrequency, emulatorIndex, faderIndex, pathIndex);
+                            SetValue(Hg2FadingSettings.Path.UeSpeed, 0.0, emulatorIndex, faderIndex, pathIndex);
                         }
                         break;
                     case "AngleOfArrival":
