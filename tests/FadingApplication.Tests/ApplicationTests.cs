@@ -38,9 +38,16 @@ namespace FadingApplication.Tests
         }
 
         [Fact]
-        public void J2_TheStandInLicenceStoreLeavesTheApplicationUnlicensed()
+        public void J2_UnlicensedApplicationIsRefusedHardwarePlay()
         {
-            Assert.False(new Fixture().App.ApplicationLicenseInfo.IsLicensed);
+            var fixture = new Fixture();
+            string message;
+
+            Assert.False(fixture.App.ApplicationLicenseInfo.IsLicensed);
+            Assert.False(fixture.Host.Play(fixture.App, out message));
+            Assert.Contains("not licensed", message);
+            Assert.False(fixture.App.IsPlaying);
+            Assert.Null(fixture.App.AllocatedDevices);
         }
 
         [Fact]
