@@ -3,10 +3,24 @@
 namespace Agilent.SS.Api
 {
     using System;
+    using System.ComponentModel;
     using Agilent.SS.Framework;
 
     public class Settings : MarshalByRefObject, IEmit
     {
+        /// <summary>Starts every property from its [DefaultValue]; the derived constructor then sets its own.</summary>
+        public Settings()
+        {
+            foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(this))
+            {
+                var defaultValue = (DefaultValueAttribute)property.Attributes[typeof(DefaultValueAttribute)];
+                if (defaultValue != null && !property.IsReadOnly)
+                {
+                    property.SetValue(this, defaultValue.Value);
+                }
+            }
+        }
+
         public virtual void DoCouplings(MethodContext context)
         {
         }

@@ -77,15 +77,16 @@ namespace FadingApplication.Tests
         }
 
         [Fact]
-        public void EngineValuesAreReadBackIntoTheSettingsAfterAFaderEdit()
+        public void EngineChangeIsReadBackIntoTheSettings()
         {
             var fixture = new Fixture();
-            Assert.Equal(0, fixture.Settings.TrainSpeed);
-
-            fixture.Proxy.MinDelay = -3;
-
             Assert.Equal(FadingSettingHelpers.TrainSpeedDefault_m, fixture.Settings.TrainSpeed);
-            Assert.Equal(FadingSettingHelpers.MaxDelayDefault_us, fixture.Settings.MaxDelay);
+
+            fixture.Engine.Fader.TrainSpeed.SetValue(300, 0, 0);
+            fixture.Engine.Path.Loss.SetValue(3, 0, 0, 4);
+
+            Assert.Equal(300, fixture.Settings.TrainSpeed);
+            Assert.Equal(3, fixture.Settings.FadingPathsCollection[4].Loss);
         }
 
         [Fact]
