@@ -21,20 +21,14 @@ namespace Agilent.SS.Application
         {
             ScpiMnemonic = scpiMnemonic;
             DisplayName = displayName;
-            PxbScpiName = pxbScpiName;
             ModelNumber = modelNumber;
-            IsDataTransformerApp = isDataTransformerApp;
         }
 
         public string ScpiMnemonic { get; private set; }
 
         public string DisplayName { get; private set; }
 
-        public string PxbScpiName { get; private set; }
-
         public string ModelNumber { get; private set; }
-
-        public bool IsDataTransformerApp { get; private set; }
     }
 
     /// <summary>An application's licence: counted in the host's licence store.</summary>

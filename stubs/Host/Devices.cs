@@ -26,27 +26,18 @@ namespace Agilent.SS.Application
     {
         public ApplicationDeviceInfo(string abbreviatedName, string[] fpgaImageFilenames, string[] dataGeneratorImageFilenames)
         {
-            AbbreviatedName = abbreviatedName;
             FpgaImageFilenames = fpgaImageFilenames;
-            DataGeneratorImageFilenames = dataGeneratorImageFilenames;
         }
 
-        public string AbbreviatedName { get; private set; }
-
         public string[] FpgaImageFilenames { get; private set; }
-
-        public string[] DataGeneratorImageFilenames { get; private set; }
     }
 
     public class StatusItem
     {
         public StatusItem(int id, string text)
         {
-            Id = id;
             Text = text;
         }
-
-        public int Id { get; private set; }
 
         public string Text { get; set; }
     }

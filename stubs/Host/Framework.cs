@@ -77,10 +77,7 @@ namespace Agilent.SS.Framework
 
         public PropertyGridFilter(string name)
         {
-            Name = name;
         }
-
-        public string Name { get; private set; }
 
         /// <summary>The object whose properties the filter shows.</summary>
         public object Target { get; set; }
@@ -108,27 +105,15 @@ namespace Agilent.SS.Framework
     {
         public StatusLayoutItem(int id, int row, int column)
         {
-            Id = id;
-            Row = row;
-            Column = column;
         }
-
-        public int Id { get; private set; }
-
-        public int Row { get; private set; }
-
-        public int Column { get; private set; }
     }
 
     public class LayoutZone
     {
         public LayoutZone(int id, StatusLayoutItem[] items)
         {
-            Id = id;
             Items = items;
         }
-
-        public int Id { get; private set; }
 
         public StatusLayoutItem[] Items { get; private set; }
     }

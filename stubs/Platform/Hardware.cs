@@ -28,11 +28,8 @@ namespace Agilent.SignalSolution.Platform.Hardware
         public Register(int address, int size = 32, RegisterProtection protection = RegisterProtection.ReadWrite, int bank = 0,
                         BoardComponentType component = BoardComponentType.RegisterSet, ulong defaultValue = 0)
         {
-            Address = address;
             Value = defaultValue;
         }
-
-        public int Address { get; private set; }
 
         /// <summary>The whole register's contents.</summary>
         public ulong Value { get; set; }

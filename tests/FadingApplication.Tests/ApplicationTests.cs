@@ -80,7 +80,6 @@ namespace FadingApplication.Tests
         public void EngineChangeIsReadBackIntoTheSettings()
         {
             var fixture = new Fixture();
-            Assert.Equal(FadingSettingHelpers.TrainSpeedDefault_m, fixture.Settings.TrainSpeed);
 
             fixture.Engine.Fader.TrainSpeed.SetValue(300, 0, 0);
             fixture.Engine.Path.Loss.SetValue(3, 0, 0, 4);

@@ -73,8 +73,7 @@ namespace FadingApplication.Tests
         [Fact]
         public void ArmWithTheTestArbFailsWhenNoWaveformIsThere()
         {
-            string empty = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
-            Fixture fixture = Allocated(empty);
+            Fixture fixture = Allocated(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
             fixture.Proxy.FadingTestInternalArbState = true;
 
             var error = Assert.Throws<ApplicationException>(() => fixture.App.ArmProcedure.Run());
