@@ -107,7 +107,7 @@ namespace Agilent.SS.Framework
         }
 
         /// <summary>When set, a query of an undefined header throws besides queueing its error.</summary>
-        public bool CanThrowException { get; set; } = true;
+        public bool CanThrowException { get; set; }
 
         public double Frequency
         {

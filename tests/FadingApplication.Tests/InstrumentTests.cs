@@ -131,7 +131,6 @@ namespace FadingApplication.Tests
         {
             SignalGenerator sg = Checked();
             m_fixture.Host.Connect(sg);
-            sg.CanThrowException = false;
             sg.Query(":SOUR:BOGus?");
 
             m_fixture.Proxy.CarrierFrequency = 2.6E9;

@@ -278,10 +278,18 @@ namespace Agilent.SS.Application.FadingApp
         }
     }
 
+    /// <summary>
+    /// Actual value: integer
+    /// Display unit: none
+    /// </summary>
     public class FadingIntegerConverter : Int32Converter
     {
     }
 
+    /// <summary>
+    /// Actual value: waveform file name
+    /// Display unit: none
+    /// </summary>
     public class FadingFileNameConverter : StringConverter
     {
     }
