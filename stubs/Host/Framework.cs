@@ -205,8 +205,6 @@ namespace Agilent.SS.Framework
         public MessageType Type { get; set; }
 
         public string Title { get; set; }
-
-        public int Code { get; set; }
     }
 
     /// <summary>The host's message box: it keeps what is published.</summary>
@@ -216,7 +214,7 @@ namespace Agilent.SS.Framework
 
         public void PublishMessage(string message, MessageType type, string title, int code)
         {
-            Messages.Add(new PublishedMessage { Text = message, Type = type, Title = title, Code = code });
+            Messages.Add(new PublishedMessage { Text = message, Type = type, Title = title });
         }
     }
 }

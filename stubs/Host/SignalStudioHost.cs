@@ -142,19 +142,6 @@ namespace Agilent.SS.Application
             return result == ProcedureResultEnum.Succeeded;
         }
 
-        public void Stop(WaveformAppBase app)
-        {
-            foreach (WaveformAppDevice device in (app.AllocatedDevices ?? new AppDevice[0]).OfType<WaveformAppDevice>())
-            {
-                device.SetDataTransformerDataFlowEnable(false);
-            }
-            if (app.StopProcedure != null)
-            {
-                app.StopProcedure.Run();
-            }
-            app.IsPlaying = false;
-        }
-
         internal void Dispatch(ApplicationBase sender, DirectedEventArgs args)
         {
             foreach (ApplicationBase app in m_apps.ToArray())
