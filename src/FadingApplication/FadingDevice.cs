@@ -78,10 +78,14 @@ namespace Agilent.SS.Application.FadingApp {
                     break;
             }
 
-            if ((Hg2FadingApplication != null) && (mode == FadingSISOChannelMode.Bypass)) {
-                // de register The handler
+            if (Hg2FadingApplication != null) {
+                // de register The handler, and register it again once the fader leaves bypass
                 Hg2FadingApplication.Settings.FadingSettingChanged -= this.MHg2FadingSettingsOnFadingSettingChanged;
                 Hg2FadingApplication.FaderModeChanged -= this.MHg2FaderModeChanged;
+                if ((mode != FadingSISOChannelMode.Bypass) && (hg2FadingDevice != null)) {
+                    Hg2FadingApplication.Settings.FadingSettingChanged += this.MHg2FadingSettingsOnFadingSettingChanged;
+                    Hg2FadingApplication.FaderModeChanged += this.MHg2FaderModeChanged;
+                }
             }
 
             this.UpdateFaderMode(mode);

@@ -12,7 +12,8 @@ namespace FadingApplication.Tests
         public void J23_UnitTextConvertsToTheSettingsUnitAndBack()
         {
             TypeConverter time = TypeDescriptor.GetProperties(typeof(FadingAppSettings))["MinDelay"].Converter;
-            var length = new FadingDecorLengthConverter<FadingIntTwo>();
+            TypeConverter length = TypeDescriptor.GetProperties(typeof(FadingAntenna))["XCoordinate"].Converter;
+            TypeConverter distance = TypeDescriptor.GetProperties(typeof(FadingAppSettings))["BaseStationInitialDistance"].Converter;
             CultureInfo culture = CultureInfo.InvariantCulture;
 
             Assert.IsType<FadingShortTimeConverter<FadingIntSix>>(time);
@@ -21,6 +22,7 @@ namespace FadingApplication.Tests
             Assert.Equal(7.0, (double)time.ConvertFrom(null, culture, "7"), 9);
             Assert.Equal(2000.0, (double)length.ConvertFrom(null, culture, "2 km"), 9);
             Assert.Equal("10000.000000 us", time.ConvertTo(null, culture, 10000.0, typeof(string)));
+            Assert.Equal("300.000000 m", distance.ConvertTo(null, culture, 300.0, typeof(string)));
             Assert.Throws<NotSupportedException>(() => time.ConvertFrom(null, culture, "soon"));
         }
     }

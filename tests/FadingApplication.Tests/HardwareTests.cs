@@ -164,6 +164,9 @@ namespace FadingApplication.Tests
             device.SetDataTransformerState(0);
             Assert.Equal(FadingSISOChannelMode.Bypass, fixture.Engine.Fader.Mode.GetValue(0, 0));
             Assert.Equal(1UL, s_map["FADER_CTRL1.BYPASS_FADER"].Value);
+            device.SetDataTransformerState(1);
+            fixture.Engine.Fader.Mode.SetValue(FadingSISOChannelMode.Bypass, 0, 0);
+            Assert.Equal(1UL, s_map["FADER_CTRL1.BYPASS_FADER"].Value);
 
             device.IsPlaying = true;
             device.SetDataTransformerDataFlowEnable(false);

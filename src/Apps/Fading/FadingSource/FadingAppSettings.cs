@@ -127,7 +127,7 @@ namespace Agilent.SS.Application.FadingApp
 
         [DisplayName("Base Station Initial Distance")]
         [Description("The initial distance from the bse station to the train.")]
-        [TypeConverter(typeof(FadingShortTimeConverter<FadingIntSix>))]
+        [TypeConverter(typeof(FadingDecorLengthConverter<FadingIntSix>))]
         [Required]
         [DefaultValue(FadingSettingHelpers.BaseStationInitialDistanceDefault_m)]
         [Catalog(catFaderSettingsHighSpeedTrain)]
@@ -142,7 +142,7 @@ namespace Agilent.SS.Application.FadingApp
 
         [DisplayName("Base Station Minimum Distance")]
         [Description("The minimun distance from the bse station to the train.")]
-        [TypeConverter(typeof(FadingShortTimeConverter<FadingIntSix>))]
+        [TypeConverter(typeof(FadingDecorLengthConverter<FadingIntSix>))]
         [Required]
         [DefaultValue(FadingSettingHelpers.BaseStationMinimumDistanceDefault_m)]
         [Catalog(catFaderSettingsHighSpeedTrain)]

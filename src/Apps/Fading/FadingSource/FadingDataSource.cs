@@ -118,13 +118,13 @@ namespace Agilent.SS.Application.FadingApp
         public virtual double Polarization { get; set; }
 
         [DisplayName("X Coordinate")]
-        [TypeConverter(typeof(FadingShortTimeConverter<FadingIntTwo>))]
+        [TypeConverter(typeof(FadingDecorLengthConverter<FadingIntTwo>))]
         [Required]
         [DefaultValue(FadingSettingHelpers.AntennaXCoordinateDefault_meter)]
         public virtual double XCoordinate { get; set; }
 
         [DisplayName("Y Coordinate")]
-        [TypeConverter(typeof(FadingShortTimeConverter<FadingIntTwo>))]
+        [TypeConverter(typeof(FadingDecorLengthConverter<FadingIntTwo>))]
         [Required]
         [DefaultValue(FadingSettingHelpers.AntennaYCoordinateDefault_meter)]
         public virtual double YCoordinate { get; set; }
