@@ -130,7 +130,7 @@ namespace Agilent.SS.Application.FadingApp {
             }
         }
 
-        private void MHg2FaderModeChanged(FadingSISOChannelMode mode, int arg2, int arg3) {
+        private void MHg2FaderModeChanged(FadingSISOChannelMode mode, int emulatorIndex, int faderIndex) {
             this.hg2FadingDevice.ChangeChannelMode(mode, 0);
         }
 

@@ -11,8 +11,8 @@ namespace Agilent.SS.Application.FadingApp
     {
         public override bool Play(ApplicationBase instrumentApplication, ApplicationBase app, SignalGenerator sg)
         {
-            InstrumentModelNumber modelnumber_ = sg.InstrumentModelNumber;
-            if ((modelnumber_ != InstrumentModelNumber.M8190A)) //isn't M8190A
+            InstrumentModelNumber modelNumber = sg.InstrumentModelNumber;
+            if ((modelNumber != InstrumentModelNumber.M8190A)) //isn't M8190A
             {
                 return false;
             }

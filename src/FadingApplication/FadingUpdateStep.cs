@@ -407,8 +407,8 @@ namespace Agilent.SS.Application.FadingApp
                 return false;
             }
             base.SendRuntimeSetting(app, sg, context);
-            RealTimeAWGN realtimeAWGN1 = context.Target as RealTimeAWGN;
-            if (realtimeAWGN1 != null && isAWGNLicensed)
+            RealTimeAWGN awgnSettings = context.Target as RealTimeAWGN;
+            if (awgnSettings != null && isAWGNLicensed)
             {         
                 string modelSetting, realtime_AWGN;
 
@@ -417,10 +417,10 @@ namespace Agilent.SS.Application.FadingApp
                 {
                     case "RealtimeAwgnEnabled":
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOIS");
-                        sg.Send(realtime_AWGN + " " + (realtimeAWGN1.RealtimeAwgnEnabled ? 1 : 0).ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + (awgnSettings.RealtimeAwgnEnabled ? 1 : 0).ToString(System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case "PowerControl":
-                        switch ((PowerControlType)realtimeAWGN1.PowerControl)
+                        switch ((PowerControlType)awgnSettings.PowerControl)
                         {
                             case PowerControlType.TOTAL: // Total Power
                                 realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:POWer:CONTrol TOTal");
@@ -442,58 +442,58 @@ namespace Agilent.SS.Application.FadingApp
                         break;
                     case "CarrierToNoiseRatioFormat":
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:CNFormat");  //selected format
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.CarrierToNoiseRatioFormat);
+                        sg.Send(realtime_AWGN + " " + awgnSettings.CarrierToNoiseRatioFormat);
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:EBNO");  //updated EbN0
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.EbNo.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.EbNo.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:CN");   //updated Cnr
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.CarrierToNoiseRatio.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.CarrierToNoiseRatio.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case "CarrierToNoiseRatio":
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:CN");
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.CarrierToNoiseRatio.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.CarrierToNoiseRatio.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:EBNO");
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.EbNo.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.EbNo.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case "EbNo":
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:EBNO");
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.EbNo.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.EbNo.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:CN");
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.CarrierToNoiseRatio.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.CarrierToNoiseRatio.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case "CarrierBitRate":
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:CBRate");
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.CarrierBitRate.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.CarrierBitRate.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:EBNO");
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.EbNo.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.EbNo.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:CN");
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.CarrierToNoiseRatio.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.CarrierToNoiseRatio.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case "CarrierPower":
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:POWer:CARRier");
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.CarrierPower.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.CarrierPower.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case "TotalNoisePower":
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:POWer:NOISe:TOTal");
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.TotalNoisePower.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.TotalNoisePower.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case "ChannelNoisePower":
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:POWer:NOISe:CHANnel");
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.ChannelNoisePower.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.ChannelNoisePower.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case "CarrierBandwidth":
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:CBWidth");
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.CarrierBandwidth.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.CarrierBandwidth.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:EBNO");
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.EbNo.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.EbNo.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:CN");
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.CarrierToNoiseRatio.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.CarrierToNoiseRatio.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case "NoiseBandwidth":
                         realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:BANDwidth");
-                        sg.Send(realtime_AWGN + " " + realtimeAWGN1.NoiseBandwidth.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        sg.Send(realtime_AWGN + " " + awgnSettings.NoiseBandwidth.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case "MUX":
-                        switch ((MuxType)realtimeAWGN1.MUX)
+                        switch ((MuxType)awgnSettings.MUX)
                         {
                             case MuxType.SUM:
                                 realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:MUX SUM");

@@ -85,7 +85,7 @@ namespace Agilent.SS.Application.FadingApp {
             powerControlCouplings(context);
         }
 
-        public void SetAwgntoRealonly(MethodContext context, AppStateEnum appState) {
+        public void SetAwgnToReadOnly(MethodContext context, AppStateEnum appState) {
             if (appState == AppStateEnum.Active) {
                 context.SetGroupReadOnly(this, pi => IsCategoryStartsWith(pi, categoryNoise), true);
             } else {
