@@ -22,7 +22,6 @@ namespace Agilent.SS.Application.FadingApp {
             for (int i = 0; i < idx; ++i) {
                 var setting = this.AllocatedSettings[i] as FadingAppSettings;
                 var device = this.AllocatedDevices[i] as FadingDevice;
-                var app = this.Application;
                 if (setting == null) {
                     continue;
                 }
@@ -37,7 +36,6 @@ namespace Agilent.SS.Application.FadingApp {
             for (int i = 0; i < idx; ++i) {
                 var setting = this.AllocatedSettings[i] as FadingAppSettings;
                 var device = this.AllocatedDevices[i] as FadingDevice;
-                var app = this.Application;
                 if (setting != null && device != null) {
                     var loss = new IQGenParameters();
                 }

@@ -380,7 +380,7 @@ namespace Agilent.SS.Application.FadingApp
             CarrierFrequency = FadingSettingHelpers.FaderCarrierFrequency.Default;
             RandomSeed.High = FadingSettingHelpers.SeedHigh.Default;
             RandomSeed.Middle = FadingSettingHelpers.SeedMiddle.Default;
-            RandomSeed.Low = FadingSettingHelpers.SeedLow.Default; ;
+            RandomSeed.Low = FadingSettingHelpers.SeedLow.Default;
             FaderChannelModel = FadingSettingHelpers.SISOModel.Default;
 
             RealTimeAwgn = new RealTimeAWGN();

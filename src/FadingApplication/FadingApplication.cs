@@ -433,7 +433,7 @@ namespace Agilent.SS.Application.FadingApp
                 RefreshFadingAppPathSettings(emulatorIndex, faderIndex, pathIndex, fadingPathSetting);
             }
 
-            // Step4: Call the base class method
+            // Call the base class method
             base.OnValueChanged(context);
 
             if (context.Target is RealTimeAWGN)
@@ -581,7 +581,7 @@ namespace Agilent.SS.Application.FadingApp
             }
         }
 
-        // Step4: Set the Fading Setting follow the change of sg Frequency.
+        // Set the Fading Setting follow the change of sg Frequency.
         public override void DirectedEventReceived(ApplicationBase sender, DirectedEventArgs args)
         {
             base.DirectedEventReceived(sender, args);

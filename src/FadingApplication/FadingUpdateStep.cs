@@ -58,7 +58,7 @@ namespace Agilent.SS.Application.FadingApp
                 sg.Send(realtimeAWGN + " " + (fadingsettings.RealTimeAwgn.RealtimeAwgnEnabled ? 1 : 0).ToString(System.Globalization.CultureInfo.InvariantCulture));
 
                 // SCPI power control
-                switch ((PowerControlType)fadingsettings.RealTimeAwgn.PowerControl)
+                switch (fadingsettings.RealTimeAwgn.PowerControl)
                 {
                     case PowerControlType.TOTAL:
                         realtimeAWGN = string.Format("RAD:" + modelSetting + ":NOISe:POWer:CONTrol TOTal");
@@ -95,7 +95,7 @@ namespace Agilent.SS.Application.FadingApp
                 sg.Send(realtimeAWGN + " " + fadingsettings.RealTimeAwgn.CarrierBitRate.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
                 // SCPI, power control of carrier, noise, or channel
-                switch ((PowerControlType)fadingsettings.RealTimeAwgn.PowerControl)
+                switch (fadingsettings.RealTimeAwgn.PowerControl)
                 {
                     case PowerControlType.CARRIER: // Carrier Power
                         realtimeAWGN = string.Format("RAD:" + modelSetting + ":NOISe:POWer:CARRier");
@@ -120,7 +120,7 @@ namespace Agilent.SS.Application.FadingApp
                 sg.Send(realtimeAWGN + " " + fadingsettings.RealTimeAwgn.NoiseBandwidth.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
                 // SCPI, MUX
-                switch ((MuxType)fadingsettings.RealTimeAwgn.MUX)
+                switch (fadingsettings.RealTimeAwgn.MUX)
                 {
                     case MuxType.SUM:
                         realtimeAWGN = string.Format("RAD:" + modelSetting + ":NOISe:MUX SUM");
@@ -161,7 +161,7 @@ namespace Agilent.SS.Application.FadingApp
 
             currentApp.SyncSettingsToHg2FadingSettings();
 
-            (app as FadingApplication).Amplitude = sg.QueryNumber(":SOUR:POW?");
+            currentApp.Amplitude = sg.QueryNumber(":SOUR:POW?");
 
             if (!getAWGNSettingsFromInst(app, sg))
             {
@@ -420,7 +420,7 @@ namespace Agilent.SS.Application.FadingApp
                         sg.Send(realtime_AWGN + " " + (awgnSettings.RealtimeAwgnEnabled ? 1 : 0).ToString(System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case "PowerControl":
-                        switch ((PowerControlType)awgnSettings.PowerControl)
+                        switch (awgnSettings.PowerControl)
                         {
                             case PowerControlType.TOTAL: // Total Power
                                 realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:POWer:CONTrol TOTal");
@@ -493,7 +493,7 @@ namespace Agilent.SS.Application.FadingApp
                         sg.Send(realtime_AWGN + " " + awgnSettings.NoiseBandwidth.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case "MUX":
-                        switch ((MuxType)awgnSettings.MUX)
+                        switch (awgnSettings.MUX)
                         {
                             case MuxType.SUM:
                                 realtime_AWGN = string.Format("RAD:" + modelSetting + ":NOISe:MUX SUM");
