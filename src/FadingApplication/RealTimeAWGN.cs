@@ -138,7 +138,7 @@ namespace Agilent.SS.Application.FadingApp {
         }
 
         private bool IsCategoryStartsWith(PropertyInfo pi, string name) {
-            var attribute = pi.CustomAttribute<CategoryAttribute>();
+            var attribute = pi.GetCustomAttribute<CategoryAttribute>();
             if (attribute == null) {
                 return false;
             }

@@ -7,7 +7,6 @@ namespace Agilent.SS.Framework
     using System.Collections.ObjectModel;
     using System.ComponentModel;
     using System.Globalization;
-    using System.Reflection;
     using System.Xml.Linq;
     using Agilent.SignalSolution.Platform.Common;
     using Agilent.SS.Api;
@@ -52,11 +51,6 @@ namespace Agilent.SS.Framework
         {
             var provider = obj as IProxyTargetProvider;
             return provider == null ? obj : (T)provider.GetProxyTarget();
-        }
-
-        public static T CustomAttribute<T>(this MemberInfo member) where T : Attribute
-        {
-            return member.GetCustomAttribute<T>(true);
         }
     }
 
