@@ -83,6 +83,12 @@ namespace Agilent.SS.Application.FadingApp {
                 throw new ApplicationException(string.Format("Waveform file not found: {0}.", fileName));
             }
 
+            using (var stream = dataSource.OpenStream()) {
+                if (stream.Length > maxMemSize) {
+                    throw new ApplicationException(string.Format("Waveform file exceeds the device memory of {0} bytes: {1}.", maxMemSize, fileName));
+                }
+            }
+
             return dataSource;
         }
 

@@ -6,6 +6,7 @@ namespace FadingApplication.Tests
     using Agilent.SignalSolution.Apps.Fading.Common;
     using Agilent.SignalSolution.Apps.Fading.Feature;
     using Agilent.SignalSolution.Platform.Common;
+    using Agilent.SS.Api.Capability;
     using Agilent.SS.Api.Parameters;
     using Agilent.SS.Application.FadingApp;
     using Agilent.SS.Application.Procedure;
@@ -80,6 +81,21 @@ namespace FadingApplication.Tests
 
             Assert.StartsWith("Waveform file not found: ", error.Message);
             Assert.EndsWith("default.bin.", error.Message);
+        }
+
+        [Fact]
+        public void ArmWithTheTestArbFailsWhenTheWaveformExceedsTheDeviceMemory()
+        {
+            var fixture = new Fixture();
+            long demoLength = new FileInfo(Path.Combine(AppContext.BaseDirectory, "Fading", "Waveform", "default.bin")).Length;
+            ServiceProvider.GetService<CapabilityRegistry>().Register(0, new MemoryCapability(demoLength - 1));
+            fixture.Host.AllocateHardware(fixture.App);
+            fixture.Proxy.FadingTestInternalArbState = true;
+
+            var error = Assert.Throws<ApplicationException>(() => fixture.App.ArmProcedure.Run());
+
+            Assert.StartsWith("Waveform file exceeds the device memory", error.Message);
+            Assert.Null(fixture.App.AllocatedDevices[0].DownloadedWaveform);
         }
 
         [Fact]
