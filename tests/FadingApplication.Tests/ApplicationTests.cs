@@ -11,6 +11,7 @@ namespace FadingApplication.Tests
     using Agilent.SS.Application.FadingApp;
     using Agilent.SS.Framework;
     using Agilent.SS.Framework.DynamicProxy;
+    using FadingApplication.Generated;
     using Xunit;
     using FadingApp = Agilent.SS.Application.FadingApp.FadingApplication;
 
@@ -97,6 +98,19 @@ namespace FadingApplication.Tests
 
             Assert.Equal(1.5E-6, fixture.Engine.Path.Delay.GetValue(0, 0, 1), 15);
             Assert.Equal(1.5, fixture.Settings.FadingPathsCollection[1].Delay, 9);
+        }
+
+        [Fact]
+        public void ProxyWithoutAnInterceptorStoresTheValueInItsTarget()
+        {
+            var path = new FadingAppPathSettings();
+            var awgn = new RealTimeAWGN();
+
+            new ProxyFadingAppPathSettings3(path, null).Delay = 1.5;
+            new ProxyRealTimeAWGN5(awgn, null).EbNo = 7;
+
+            Assert.Equal(1.5, path.Delay);
+            Assert.Equal(7, awgn.EbNo);
         }
 
         [Fact]

@@ -87,6 +87,10 @@ namespace FadingApplication.Generated
                     }
                     if (m_interceptor != null)
                         m_interceptor.ReplaceSet(m_context1_set_Polarization);
+                    else if (m_target != null)
+                    {
+                        m_target.Polarization = value;
+                    }
                     else
                     {
                         base.Polarization = value;
@@ -130,6 +134,10 @@ namespace FadingApplication.Generated
                     }
                     if (m_interceptor != null)
                         m_interceptor.ReplaceSet(m_context3_set_XCoordinate);
+                    else if (m_target != null)
+                    {
+                        m_target.XCoordinate = value;
+                    }
                     else
                     {
                         base.XCoordinate = value;
@@ -173,6 +181,10 @@ namespace FadingApplication.Generated
                     }
                     if (m_interceptor != null)
                         m_interceptor.ReplaceSet(m_context5_set_YCoordinate);
+                    else if (m_target != null)
+                    {
+                        m_target.YCoordinate = value;
+                    }
                     else
                     {
                         base.YCoordinate = value;

@@ -388,8 +388,8 @@ namespace FadingApplication.Generated
         }
 
         /// <summary>
-        /// Hands a property change to the interceptor, or stores it directly
-        /// when there is no interceptor.
+        /// Hands a property change to the interceptor, or stores it in the target
+        /// (else directly) when there is no interceptor.
         /// </summary>
         private void InterceptSet<T>(MethodContext context, T value, Func<T> readTargetValue, Action<T> setBaseValue)
         {
@@ -412,6 +412,10 @@ namespace FadingApplication.Generated
                 if (m_interceptor != null)
                 {
                     ((InterceptorBase)m_interceptor).ReplaceSet(context);
+                }
+                else if (m_target != null && context != null)
+                {
+                    context.Method.Invoke(m_target, context.Parameter);
                 }
                 else
                 {

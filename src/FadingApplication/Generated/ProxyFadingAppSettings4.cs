@@ -254,6 +254,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context1_set_FaderChannelModel);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.FaderChannelModel = value;
+                        return;
+                    }
                     base.FaderChannelModel = value;
                 }
             }
@@ -289,6 +294,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context3_set_MinDelay);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.MinDelay = value;
                         return;
                     }
                     base.MinDelay = value;
@@ -328,6 +338,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context5_set_MaxDelay);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.MaxDelay = value;
+                        return;
+                    }
                     base.MaxDelay = value;
                 }
             }
@@ -363,6 +378,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context7_set_DelayBinSpacing);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.DelayBinSpacing = value;
                         return;
                     }
                     base.DelayBinSpacing = value;
@@ -402,6 +422,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context9_set_DwellTime);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.DwellTime = value;
+                        return;
+                    }
                     base.DwellTime = value;
                 }
             }
@@ -437,6 +462,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context11_set_BaseStationInitialDistance);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.BaseStationInitialDistance = value;
                         return;
                     }
                     base.BaseStationInitialDistance = value;
@@ -476,6 +506,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context13_set_BaseStationMinimumDistance);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.BaseStationMinimumDistance = value;
+                        return;
+                    }
                     base.BaseStationMinimumDistance = value;
                 }
             }
@@ -511,6 +546,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context15_set_TrainSpeed);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.TrainSpeed = value;
                         return;
                     }
                     base.TrainSpeed = value;
@@ -550,6 +590,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context17_set_MaximumDopplerFrequency);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.MaximumDopplerFrequency = value;
+                        return;
+                    }
                     base.MaximumDopplerFrequency = value;
                 }
             }
@@ -585,6 +630,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context19_set_EchoDelay);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.EchoDelay = value;
                         return;
                     }
                     base.EchoDelay = value;
@@ -624,6 +674,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context21_set_EchoLoss);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.EchoLoss = value;
+                        return;
+                    }
                     base.EchoLoss = value;
                 }
             }
@@ -659,6 +714,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context23_set_CarrierFrequency);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.CarrierFrequency = value;
                         return;
                     }
                     base.CarrierFrequency = value;
@@ -706,6 +766,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context25_set_RandomSeed);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.RandomSeed = value;
+                        return;
+                    }
                     base.RandomSeed = value;
                 }
             }
@@ -741,6 +806,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context27_set_FadingTestFeldsparIndex);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.FadingTestFeldsparIndex = value;
                         return;
                     }
                     base.FadingTestFeldsparIndex = value;
@@ -780,6 +850,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context29_set_FadingTestInternalArbState);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.FadingTestInternalArbState = value;
+                        return;
+                    }
                     base.FadingTestInternalArbState = value;
                 }
             }
@@ -815,6 +890,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context31_set_FadingTestInternalPcalState);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.FadingTestInternalPcalState = value;
                         return;
                     }
                     base.FadingTestInternalPcalState = value;
@@ -854,6 +934,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context33_set_FadingTestInternalArbWaveform);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.FadingTestInternalArbWaveform = value;
+                        return;
+                    }
                     base.FadingTestInternalArbWaveform = value;
                 }
             }
@@ -889,6 +974,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context35_set_FadingTestInternalArbSampleRate);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.FadingTestInternalArbSampleRate = value;
                         return;
                     }
                     base.FadingTestInternalArbSampleRate = value;
@@ -930,6 +1020,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context37_set_FadingTestInternalArbRmsSource);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.FadingTestInternalArbRmsSource = value;
+                        return;
+                    }
                     base.FadingTestInternalArbRmsSource = value;
                 }
             }
@@ -965,6 +1060,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context39_set_FadingTestInternalFctrlBurstSel);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.FadingTestInternalFctrlBurstSel = value;
                         return;
                     }
                     base.FadingTestInternalFctrlBurstSel = value;
@@ -1004,6 +1104,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context41_set_FadingTestInternalFeldMuxCtrlXMrk0);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.FadingTestInternalFeldMuxCtrlXMrk0 = value;
+                        return;
+                    }
                     base.FadingTestInternalFeldMuxCtrlXMrk0 = value;
                 }
             }
@@ -1039,6 +1144,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context43_set_FadingTestInternalFeldMuxCtrlXMarker0);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.FadingTestInternalFeldMuxCtrlXMarker0 = value;
                         return;
                     }
                     base.FadingTestInternalFeldMuxCtrlXMarker0 = value;
@@ -1078,6 +1188,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context45_set_FadingTestInternalFeldMuxCtrlXMarker1);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.FadingTestInternalFeldMuxCtrlXMarker1 = value;
+                        return;
+                    }
                     base.FadingTestInternalFeldMuxCtrlXMarker1 = value;
                 }
             }
@@ -1115,6 +1230,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context47_set_FadingTestInternalFeldMuxCtrlXMarker2);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.FadingTestInternalFeldMuxCtrlXMarker2 = value;
+                        return;
+                    }
                     base.FadingTestInternalFeldMuxCtrlXMarker2 = value;
                 }
             }
@@ -1150,6 +1270,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context49_set_FadingTestInternalFeldMuxCtrlXMarker3);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.FadingTestInternalFeldMuxCtrlXMarker3 = value;
                         return;
                     }
                     base.FadingTestInternalFeldMuxCtrlXMarker3 = value;
@@ -1197,6 +1322,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context51_set_RealTimeAwgn);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.RealTimeAwgn = value;
+                        return;
+                    }
                     base.RealTimeAwgn = value;
                 }
             }
@@ -1240,6 +1370,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context53_set_FadingPathsCollection);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.FadingPathsCollection = value;
                         return;
                     }
                     base.FadingPathsCollection = value;
@@ -1287,6 +1422,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context56_set_Baseband);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.Baseband = value;
+                        return;
+                    }
                     base.Baseband = value;
                 }
             }
@@ -1330,6 +1470,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context58_set_Sync);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.Sync = value;
                         return;
                     }
                     base.Sync = value;
@@ -1377,6 +1522,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context60_set_Awgn);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.Awgn = value;
+                        return;
+                    }
                     base.Awgn = value;
                 }
             }
@@ -1420,6 +1570,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context62_set_MarkerRouting);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.MarkerRouting = value;
                         return;
                     }
                     base.MarkerRouting = value;
@@ -1467,6 +1622,11 @@ namespace FadingApplication.Generated
                         this.m_interceptor.ReplaceSet(m_context64_set_AlcSetup);
                         return;
                     }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.AlcSetup = value;
+                        return;
+                    }
                     base.AlcSetup = value;
                 }
             }
@@ -1510,6 +1670,11 @@ namespace FadingApplication.Generated
                     if (this.m_interceptor != null)
                     {
                         this.m_interceptor.ReplaceSet(m_context68_set_AuxPortSetup);
+                        return;
+                    }
+                    if (this.m_target != null)
+                    {
+                        this.m_target.AuxPortSetup = value;
                         return;
                     }
                     base.AuxPortSetup = value;

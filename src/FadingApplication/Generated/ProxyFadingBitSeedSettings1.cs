@@ -87,6 +87,10 @@ namespace FadingApplication.Generated
                     }
                     if (m_interceptor != null)
                         m_interceptor.ReplaceSet(m_context1_set_High);
+                    else if (m_target != null)
+                    {
+                        m_target.High = value;
+                    }
                     else
                     {
                         base.High = value;
@@ -130,6 +134,10 @@ namespace FadingApplication.Generated
                     }
                     if (m_interceptor != null)
                         m_interceptor.ReplaceSet(m_context3_set_Middle);
+                    else if (m_target != null)
+                    {
+                        m_target.Middle = value;
+                    }
                     else
                     {
                         base.Middle = value;
@@ -173,6 +181,10 @@ namespace FadingApplication.Generated
                     }
                     if (m_interceptor != null)
                         m_interceptor.ReplaceSet(m_context5_set_Low);
+                    else if (m_target != null)
+                    {
+                        m_target.Low = value;
+                    }
                     else
                     {
                         base.Low = value;

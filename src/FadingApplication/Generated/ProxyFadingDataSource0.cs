@@ -99,6 +99,10 @@ namespace FadingApplication.Generated
                     }
                     if (m_interceptor != null)
                         m_interceptor.ReplaceSet(m_context1_set_fadingWaveformLocation);
+                    else if (m_target != null)
+                    {
+                        m_target.fadingWaveformLocation = value;
+                    }
                     else
                     {
                         base.fadingWaveformLocation = value;
@@ -142,6 +146,10 @@ namespace FadingApplication.Generated
                     }
                     if (m_interceptor != null)
                         m_interceptor.ReplaceSet(m_context3_set_fadingWaveformName);
+                    else if (m_target != null)
+                    {
+                        m_target.fadingWaveformName = value;
+                    }
                     else
                     {
                         base.fadingWaveformName = value;
@@ -185,6 +193,10 @@ namespace FadingApplication.Generated
                     }
                     if (m_interceptor != null)
                         m_interceptor.ReplaceSet(m_context5_set_fadingDemoWaveform);
+                    else if (m_target != null)
+                    {
+                        m_target.fadingDemoWaveform = value;
+                    }
                     else
                     {
                         base.fadingDemoWaveform = value;
@@ -228,6 +240,10 @@ namespace FadingApplication.Generated
                     }
                     if (m_interceptor != null)
                         m_interceptor.ReplaceSet(m_context7_set_FadingInputSampleRate);
+                    else if (m_target != null)
+                    {
+                        m_target.FadingInputSampleRate = value;
+                    }
                     else
                     {
                         base.FadingInputSampleRate = value;
@@ -271,6 +287,10 @@ namespace FadingApplication.Generated
                     }
                     if (m_interceptor != null)
                         m_interceptor.ReplaceSet(m_context9_set_FadingInputRMS);
+                    else if (m_target != null)
+                    {
+                        m_target.FadingInputRMS = value;
+                    }
                     else
                     {
                         base.FadingInputRMS = value;

@@ -132,6 +132,10 @@ namespace FadingApplication.Generated
 					{
 						m_interceptor.ReplaceSet(m_context1_set_RealtimeAwgnEnabled);
 					}
+					else if (m_target != null)
+					{
+						m_target.RealtimeAwgnEnabled = value;
+					}
 					else
 					{
 						base.RealtimeAwgnEnabled = value;
@@ -180,6 +184,10 @@ namespace FadingApplication.Generated
 					if (m_interceptor != null)
 					{
 						m_interceptor.ReplaceSet(m_context3_set_PowerControl);
+					}
+					else if (m_target != null)
+					{
+						m_target.PowerControl = value;
 					}
 					else
 					{
@@ -230,6 +238,10 @@ namespace FadingApplication.Generated
 					{
 						m_interceptor.ReplaceSet(m_context5_set_CarrierToNoiseRatioFormat);
 					}
+					else if (m_target != null)
+					{
+						m_target.CarrierToNoiseRatioFormat = value;
+					}
 					else
 					{
 						base.CarrierToNoiseRatioFormat = value;
@@ -278,6 +290,10 @@ namespace FadingApplication.Generated
 					if (m_interceptor != null)
 					{
 						m_interceptor.ReplaceSet(m_context7_set_CarrierToNoiseRatio);
+					}
+					else if (m_target != null)
+					{
+						m_target.CarrierToNoiseRatio = value;
 					}
 					else
 					{
@@ -328,6 +344,10 @@ namespace FadingApplication.Generated
 					{
 						m_interceptor.ReplaceSet(m_context9_set_EbNo);
 					}
+					else if (m_target != null)
+					{
+						m_target.EbNo = value;
+					}
 					else
 					{
 						base.EbNo = value;
@@ -376,6 +396,10 @@ namespace FadingApplication.Generated
 					if (m_interceptor != null)
 					{
 						m_interceptor.ReplaceSet(m_context11_set_CarrierPower);
+					}
+					else if (m_target != null)
+					{
+						m_target.CarrierPower = value;
 					}
 					else
 					{
@@ -426,6 +450,10 @@ namespace FadingApplication.Generated
 					{
 						m_interceptor.ReplaceSet(m_context13_set_TotalNoisePower);
 					}
+					else if (m_target != null)
+					{
+						m_target.TotalNoisePower = value;
+					}
 					else
 					{
 						base.TotalNoisePower = value;
@@ -474,6 +502,10 @@ namespace FadingApplication.Generated
 					if (m_interceptor != null)
 					{
 						m_interceptor.ReplaceSet(m_context15_set_ChannelNoisePower);
+					}
+					else if (m_target != null)
+					{
+						m_target.ChannelNoisePower = value;
 					}
 					else
 					{
@@ -524,6 +556,10 @@ namespace FadingApplication.Generated
 					{
 						m_interceptor.ReplaceSet(m_context17_set_CarrierBandwidth);
 					}
+					else if (m_target != null)
+					{
+						m_target.CarrierBandwidth = value;
+					}
 					else
 					{
 						base.CarrierBandwidth = value;
@@ -572,6 +608,10 @@ namespace FadingApplication.Generated
 					if (m_interceptor != null)
 					{
 						m_interceptor.ReplaceSet(m_context19_set_NoiseBandwidth);
+					}
+					else if (m_target != null)
+					{
+						m_target.NoiseBandwidth = value;
 					}
 					else
 					{
@@ -622,6 +662,10 @@ namespace FadingApplication.Generated
 					{
 						m_interceptor.ReplaceSet(m_context21_set_CarrierBitRate);
 					}
+					else if (m_target != null)
+					{
+						m_target.CarrierBitRate = value;
+					}
 					else
 					{
 						base.CarrierBitRate = value;
@@ -670,6 +714,10 @@ namespace FadingApplication.Generated
 					if (m_interceptor != null)
 					{
 						m_interceptor.ReplaceSet(m_context23_set_MUX);
+					}
+					else if (m_target != null)
+					{
+						m_target.MUX = value;
 					}
 					else
 					{
