@@ -307,7 +307,7 @@ namespace Agilent.SS.Application.FadingApp
         [TypeConverter(typeof(FadingIntegerConverter))]
         [ScpiNodeName("TEST:INTernal:FCTRL:XMRK:SEL")]
         [Required]
-        [DefaultValue(FadingSettingHelpers.FadingTestInternalFeldmuxCtrlXMarker0Default)]
+        [DefaultValue(FadingSettingHelpers.FadingTestInternalFeldmuxCtrlXMrk0Default)]
         [Catalog(catFaderTestSetup)]
         [AgRange(FadingSettingHelpers.FadingTestInternalFeldmuxCtrlXMarker0LowerLimit, FadingSettingHelpers.FadingTestInternalFeldmuxCtrlXMarker0HigherLimit)]
         public virtual Int32 FadingTestInternalFeldMuxCtrlXMrk0 { get; set; }

@@ -51,7 +51,7 @@ namespace Agilent.SS.Application.FadingApp {
         [DefaultValue(1.0D)]
         public virtual double NoiseBandwidth { get; set; }
 
-        [DefaultValue(3.0D)]
+        [DefaultValue(1.0D)]
         public virtual double CarrierBitRate { get; set; }
 
         [DefaultValue(MuxType.SUM)]

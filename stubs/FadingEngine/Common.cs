@@ -94,6 +94,7 @@ namespace Agilent.SignalSolution.Apps.Fading.Common
         public const int FadingTestInternalFloatBurstSelDefault = 3;
         public const int FadingTestInternalFloatBurstSelLowerLimit = 0;
         public const int FadingTestInternalFloatBurstSelHigherLimit = 7;
+        public const int FadingTestInternalFeldmuxCtrlXMrk0Default = 1;
         public const int FadingTestInternalFeldmuxCtrlXMarker0Default = 0;
         public const int FadingTestInternalFeldmuxCtrlXMarker0LowerLimit = 0;
         public const int FadingTestInternalFeldmuxCtrlXMarker0HigherLimit = 1;

@@ -156,6 +156,18 @@ namespace FadingApplication.Tests
         }
 
         [Fact]
+        public void NewSettingsHoldTheirDeclaredDefaults()
+        {
+            foreach (object settings in new object[] { new RealTimeAWGN(), new FadingAppSettings() })
+            {
+                foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(settings).Cast<PropertyDescriptor>().Where(p => p.Attributes[typeof(DefaultValueAttribute)] != null))
+                {
+                    Assert.False(property.ShouldSerializeValue(settings), property.Name);
+                }
+            }
+        }
+
+        [Fact]
         public void AwgnClipsItsBoundsAndSetsReadOnlyStatesByFormatAndPowerControl()
         {
             var fixture = new Fixture();
